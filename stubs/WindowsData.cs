@@ -27,7 +27,7 @@ namespace Autodesk.AutoCAD.Windows.Data
             {
                 if (ids.Length > 1)
                     throw new System.InvalidOperationException("The item stands for more than one object.");
-                return ids.Length == 1 ? ids[0] : ObjectId.Null;
+                return ids[0];
             }
         }
     }
