@@ -95,12 +95,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         internal List<DBObject> Objects { get; } = new List<DBObject>();
 
-        public TransactionManager TransactionManager { get; }
-
-        public Database()
-        {
-            TransactionManager = new TransactionManager();
-        }
+        public TransactionManager TransactionManager { get; } = new TransactionManager();
 
         /// <summary>
         /// Adds an object to the drawing and gives it its id.

@@ -4,10 +4,10 @@ using Autodesk.Civil.DatabaseServices;
 namespace Autodesk.Civil.Windows.Tests
 {
     /// <summary>
-    /// Two intersections in a drawing, as the host makes them. The first has a corridor, a region
-    /// with a curb return alignment and profile, and a road with offset alignments and an offset
-    /// profile; the second's road shares one offset alignment with the first. A centerline
-    /// alignment belongs to neither.
+    /// Two intersections in a drawing, as the host makes them. The first has a corridor and a road
+    /// with offset alignments and an offset profile; the second has a region with a curb return
+    /// alignment and profile, and a road that shares one offset alignment with the first. A
+    /// centerline alignment belongs to neither.
     /// </summary>
     public class IxDrawing
     {
@@ -28,11 +28,6 @@ namespace Autodesk.Civil.Windows.Tests
                 drawing.Add(obj);
 
             var first = new Intersection { CorridorId = Corridor.ObjectId };
-            first.IntersectionRegions.Add(new IntersectionRegion
-            {
-                CurbReturnAlignmentId = CurbReturnAlignment.ObjectId,
-                CurbReturnProfileId = CurbReturnProfile.ObjectId
-            });
             first.IntersectionRoads.Add(new IntersectionRoad
             {
                 OffsetLeftAlignmentId = OffsetAlignment.ObjectId,
@@ -42,6 +37,11 @@ namespace Autodesk.Civil.Windows.Tests
             First = drawing.Add(first);
 
             var second = new Intersection();
+            second.IntersectionRegions.Add(new IntersectionRegion
+            {
+                CurbReturnAlignmentId = CurbReturnAlignment.ObjectId,
+                CurbReturnProfileId = CurbReturnProfile.ObjectId
+            });
             second.IntersectionRoads.Add(new IntersectionRoad { OffsetRightAlignmentId = SharedOffsetAlignment.ObjectId });
             Second = drawing.Add(second);
         }

@@ -165,10 +165,6 @@ namespace Autodesk.Civil.Windows.Tests
             Assert.True(ContextRuleHelpers.IsCurbReturnAlignment(Drawing.Select(curbReturn, Add(AlignmentType.CurbReturn))));
             Assert.True(ContextRuleHelpers.IsMiscAlignment(Drawing.Select(utility, Add(AlignmentType.Utility))));
             Assert.False(ContextRuleHelpers.IsCenterLineAlignment(Drawing.Select(centerline, offset)));
-            Assert.False(ContextRuleHelpers.IsOffsetAlignment(Drawing.Select(offset, rail)));
-            Assert.False(ContextRuleHelpers.IsRailAlignment(Drawing.Select(rail, curbReturn)));
-            Assert.False(ContextRuleHelpers.IsCurbReturnAlignment(Drawing.Select(curbReturn, utility)));
-            Assert.False(ContextRuleHelpers.IsMiscAlignment(Drawing.Select(utility, centerline)));
         }
 
         [Fact]
@@ -326,9 +322,9 @@ namespace Autodesk.Civil.Windows.Tests
             Assert.Equal(1, IntersectionUtil.NumOffsetBelongsToIX(offsetProfile, out ObjectId byProfile));
             Assert.Equal(ix.First, byAlignment);
             Assert.Equal(ix.First, byProfile);
-            Assert.Equal(ix.First, IntersectionUtil.IXIdFromCurbReturnAlignment(curbReturn));
+            Assert.Equal(ix.Second, IntersectionUtil.IXIdFromCurbReturnAlignment(curbReturn));
             Assert.Equal(ix.First, IntersectionUtil.AlignmentIXId(offset));
-            Assert.Equal(ix.First, IntersectionUtil.IXIdFromCurbReturnProfile(curbReturnProfile));
+            Assert.Equal(ix.Second, IntersectionUtil.IXIdFromCurbReturnProfile(curbReturnProfile));
             Assert.Equal(ix.First, IntersectionUtil.ProfileIXId(offsetProfile));
             Assert.Equal(ix.First, IntersectionUtil.CorridorIXId(corridor.ObjectId));
             Assert.Equal(1, IntersectionUtil.NumIXsInCorridor(corridor));

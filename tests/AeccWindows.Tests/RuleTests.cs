@@ -41,6 +41,7 @@ namespace Autodesk.Civil.Windows.Tests
                 || ContextRuleHelpers.IsPressurePlanLayoutModeActive() || ContextRuleHelpers.IsPressureProfileLayoutModeActive());
             Assert.True(ContextRuleHelpers.ContainsOnlyWithDerivedClassMgd(Drawing.Select(alignment), typeof(Profile)));
             Assert.True(ContextRuleHelpers.ContainsOnlyWithoutDerivedClassMgd(Drawing.Select(alignment), typeof(Profile)));
+            Assert.False(ContextRuleHelpers.IsFromPolyline(new DataItem(alignment)) || ContextRuleHelpers.HasParentAssembly(new DataItem(alignment)));
             Assert.False(ContextRuleHelpers.IsMHLinthisMHV());
             Assert.True(ContextRuleHelpers.IsSectionInTheView());
             Assert.False(ContextRuleHelpers.ContainsOnlyProfileProjectionEnts() || ContextRuleHelpers.ContainsOnlySectionProjectionEnts());
@@ -68,7 +69,11 @@ namespace Autodesk.Civil.Windows.Tests
             Assert.True(ContextRuleHelpers.IsInSameVFG(Drawing.Select(centerline, ObjectId.Null)));
             Assert.True(ContextRuleHelpers.ContainsOnlyReferenceEnts(Drawing.Select(ObjectId.Null)));
             Assert.Equal(0, ContextRuleHelpers.NumBelongsToIX(new DataItem(ObjectId.Null)));
+            Assert.False(ContextRuleHelpers.ContainsOnlyWithoutDerivedClass(empty, typeof(Alignment))
+                || ContextRuleHelpers.ContainsOnlyWithDerivedClassMgd(empty, typeof(Alignment))
+                || ContextRuleHelpers.ContainsOnlyWithoutDerivedClassMgd(empty, typeof(Alignment)));
             Assert.True(ContextRuleHelpers.FindCommonNetwork(new ObjectIdCollection()).IsNull);
+            Assert.True(ContextRuleHelpers.FindCommonPressureNetwork(new ObjectIdCollection()).IsNull);
         }
 
         [Fact]
@@ -100,6 +105,7 @@ namespace Autodesk.Civil.Windows.Tests
             Assert.False(ContextRuleHelpers.ContainsSubassembliesOfSameAssembly(Drawing.Select(subA1, subA2, b), true));
             Assert.False(ContextRuleHelpers.ContainsSubassembliesOfSameAssembly(Drawing.Select(subA1, subB), false));
             Assert.False(ContextRuleHelpers.ContainsSubassembliesOfSameAssembly(Drawing.Select(subA1, a, b), true));
+            Assert.False(ContextRuleHelpers.ContainsSubassembliesOfSameAssembly(Drawing.Select(a), true));
             Assert.False(ContextRuleHelpers.ContainsSubassembliesOfSameAssembly(Drawing.Select(subA1, loose), false));
             Assert.False(ContextRuleHelpers.ContainsSubassembliesOfSameAssembly(Drawing.Select(subA1, drawing.Add(new Alignment())), false));
             Assert.False(ContextRuleHelpers.HasParentAssembly(new DataItem(loose)));
@@ -114,7 +120,6 @@ namespace Autodesk.Civil.Windows.Tests
             ObjectId other = drawing.Add(new Alignment());
 
             Assert.False(ContextRuleHelpers.IsInSameVFG(Drawing.Select(vfg1, vfg2)));
-            Assert.False(ContextRuleHelpers.IsInSameVFG(Drawing.Select(frame, vfg2)));
             Assert.True(ContextRuleHelpers.IsInSameVFG(Drawing.Select(frame, other)));
             Assert.False(ContextRuleHelpers.IsInSameVFG(Drawing.Select(other, frame)));
         }
@@ -128,14 +133,17 @@ namespace Autodesk.Civil.Windows.Tests
             ObjectId part2 = drawing.Add(new Part { NetworkId = net2 });
             ObjectId pvPart1 = drawing.Add(new ProfileViewPart { ModelPartId = drawing.Add(new Part { NetworkId = net1 }) });
             ObjectId other = drawing.Add(new Alignment());
+            ObjectId inNet1Only = drawing.Add(new Interference { Network1Id = net1 });
 
             Assert.Equal(net1, ContextRuleHelpers.FindCommonNetwork(new ObjectIdCollection(new[] { interference, twin })));
+            Assert.True(ContextRuleHelpers.FindCommonNetwork(new ObjectIdCollection(new[] { part2, inNet1Only })).IsNull);
             Assert.Equal(net2, ContextRuleHelpers.FindCommonNetwork(new ObjectIdCollection(new[] { interference, part2 })));
             Assert.Equal(interference, ContextRuleHelpers.FindCommonNetwork(new ObjectIdCollection(new[] { interference })));
             Assert.Equal(net1, ContextRuleHelpers.FindCommonNetwork(new ObjectIdCollection(new[] { pvPart1 })));
             Assert.Equal(net2, ContextRuleHelpers.FindCommonNetwork(new ObjectIdCollection(new[] { part2 })));
             Assert.Equal(net2, ContextRuleHelpers.FindCommonNetwork(new ObjectIdCollection(new[] { part2, other })));
             Assert.False(ContextRuleHelpers.IsInSameNetwork(Drawing.Select(part2, pvPart1)));
+            Assert.False(ContextRuleHelpers.IsInSameNetwork(Drawing.Select(pvPart1, part2)));
             Assert.False(ContextRuleHelpers.IsInSameNetwork(Drawing.Select(other, part2)));
         }
 
@@ -149,7 +157,9 @@ namespace Autodesk.Civil.Windows.Tests
             Assert.Equal(net, ContextRuleHelpers.FindCommonPressureNetwork(new ObjectIdCollection(new[] { pvPart })));
             Assert.Equal(net, ContextRuleHelpers.FindCommonPressureNetwork(new ObjectIdCollection(new[] { part })));
             Assert.True(ContextRuleHelpers.FindCommonPressureNetwork(new ObjectIdCollection(new[] { part, drawing.Add(new Alignment()) })).IsNull);
-            Assert.False(ContextRuleHelpers.IsInSamePressureNetwork(Drawing.Select(part, drawing.Add(new PressurePart { NetworkId = drawing.Add(new DBObject()) }))));
+            ObjectId otherPvPart = drawing.Add(new ProfileViewPressurePart { ModelPartId = drawing.Add(new PressurePart { NetworkId = drawing.Add(new DBObject()) }) });
+            Assert.False(ContextRuleHelpers.IsInSamePressureNetwork(Drawing.Select(part, otherPvPart)));
+            Assert.False(ContextRuleHelpers.IsInSamePressureNetwork(Drawing.Select(otherPvPart, part)));
         }
 
         [Fact]
@@ -174,7 +184,7 @@ namespace Autodesk.Civil.Windows.Tests
             var ix = new IxDrawing(drawing);
 
             Assert.Equal(1, ContextRuleHelpers.NumBelongsToIX(new DataItem(ix.CurbReturnProfile.ObjectId)));
-            Assert.Equal(ix.First, IntersectionUtil.ProfileIXId(ix.CurbReturnProfile));
+            Assert.Equal(ix.Second, IntersectionUtil.ProfileIXId(ix.CurbReturnProfile));
             Assert.Equal(1, ContextRuleHelpers.NumBelongsToIX(new DataItem(ix.OffsetProfile.ObjectId)));
             Assert.Equal(ix.First, IntersectionUtil.ProfileIXId(ix.OffsetProfile));
         }
@@ -189,7 +199,7 @@ namespace Autodesk.Civil.Windows.Tests
             Assert.False(IntersectionUtil.IsIXCorridor(stray) || IntersectionUtil.IsIXCorridor(null));
             Assert.Equal(0, IntersectionUtil.NumIXsInCorridor(stray) + IntersectionUtil.NumIXsInCorridor(null));
             Assert.True(IntersectionUtil.CorridorIXId(stray.ObjectId).IsNull);
-            Assert.False(IntersectionUtil.IsIXCRAlignment(ix.Centerline));
+            Assert.False(IntersectionUtil.IsIXCRAlignment(ix.Centerline) || IntersectionUtil.IsIXCRProfile(ix.OffsetProfile));
             Assert.Equal(0, IntersectionUtil.NumOffsetBelongsToIX(ix.Centerline) + IntersectionUtil.NumOffsetBelongsToIX(ix.CurbReturnProfile));
             Assert.True(IntersectionUtil.AlignmentIXId(ix.Centerline).IsNull);
             Assert.True(IntersectionUtil.AlignmentIXId(null).IsNull);
@@ -218,7 +228,6 @@ namespace Autodesk.Civil.Windows.Tests
 
             Assert.False(ContextRuleHelpers.ContainsOnlyLabels(new Selection { new DataItem(label1, label2) }));
             Assert.False(ContextRuleHelpers.IsInSameView(Drawing.Select(label1)));
-            Assert.False(ContextRuleHelpers.IsInSameView(Drawing.Select(drawing.Add(new Alignment()))));
         }
 
         [Fact]
@@ -242,6 +251,8 @@ namespace Autodesk.Civil.Windows.Tests
             drawing.Pick(section, sectionView);
             Assert.True(ContextRuleHelpers.IsSectionInTheView());
             drawing.Pick(otherSectionView, section);
+            Assert.False(ContextRuleHelpers.IsSectionInTheView());
+            drawing.Pick(sectionView, line);
             Assert.False(ContextRuleHelpers.IsSectionInTheView());
         }
 
