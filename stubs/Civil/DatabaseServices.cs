@@ -127,7 +127,7 @@ namespace Autodesk.Civil.DatabaseServices
 
     public class SubassemblyGeometryGenerator
     {
-        public SubassemblyGeometryGenerateMode GeometryGenerateMode { get; set; }
+        public SubassemblyGeometryGenerateMode GeometryGenerateMode { get; }
     }
 
     public class Subassembly : Entity

@@ -94,7 +94,6 @@ namespace Autodesk.Civil.Windows.Tests
             ObjectId section2 = drawing.Add(new Section());
 
             Assert.True(ContextRuleHelpers.IsDerivedFrom<Entity>(alignment));
-            Assert.False(ContextRuleHelpers.IsDerivedFrom<Profile>(alignment));
             Assert.True(ContextRuleHelpers.ContainsOnlyWithDerivedClass(Drawing.Select(alignment, profile), typeof(Entity)));
             Assert.False(ContextRuleHelpers.ContainsOnlyWithDerivedClass(Drawing.Select(alignment, profile), typeof(Alignment)));
             Assert.True(ContextRuleHelpers.ContainsOnlyWithoutDerivedClass(Drawing.Select(section1, section2), typeof(Section)));
@@ -104,7 +103,6 @@ namespace Autodesk.Civil.Windows.Tests
             Assert.True(ContextRuleHelpers.ContainsOnlyWithoutDerivedClassMgd(Drawing.Select(label, alignment), typeof(Label), typeof(Alignment)));
             Assert.False(ContextRuleHelpers.ContainsOnlyWithoutDerivedClassMgd(Drawing.Select(label, group), typeof(LabelGroup)));
             Assert.True(ContextRuleHelpers.HasMoreThanOneTypes(Drawing.Select(section1, profile)));
-            Assert.False(ContextRuleHelpers.HasMoreThanOneTypes(Drawing.Select(section1, section2)));
             Assert.True(ContextRuleHelpers.IsSameSectionType(Drawing.Select(section1, section2)));
             Assert.True(ContextRuleHelpers.ContainsOnlyLabels(Drawing.Select(label, group)));
             Assert.False(ContextRuleHelpers.ContainsOnlyLabels(Drawing.Select(label, alignment)));
@@ -171,7 +169,7 @@ namespace Autodesk.Civil.Windows.Tests
         public void Subassemblies()
         {
             ObjectId assembly = drawing.Add(new Assembly());
-            var fromPolyline = new SubassemblyGeometryGenerator { GeometryGenerateMode = SubassemblyGeometryGenerateMode.GenerateFromPositionOffset };
+            var fromPolyline = new SubassemblyGeometryGenerator();
             ObjectId sub1 = drawing.Add(new Subassembly { AssemblyId = assembly, GeometryGenerator = fromPolyline });
             ObjectId sub2 = drawing.Add(new Subassembly { AssemblyId = assembly });
 

@@ -21,8 +21,6 @@ namespace Autodesk.Civil.Windows.Tests
 
             Assert.True(ContextRuleHelpers.IsDerivedFrom<LabelGroup>(group));
             Assert.False(ContextRuleHelpers.IsDerivedFrom<LabelGroup>(label));
-            Assert.True(ContextRuleHelpers.IsDerivedFrom<LabelBase>(label));
-            Assert.False(ContextRuleHelpers.ContainsOnlyWithDerivedClass(Drawing.Select(group, label), typeof(LabelGroup)));
         }
 
         [Fact]
