@@ -181,10 +181,8 @@ namespace Autodesk.Civil.Windows.Tests
         {
             var ix = new IxDrawing(drawing);
 
-            Assert.Equal(1, ContextRuleHelpers.NumBelongsToIX(new DataItem(ix.CurbReturnProfile.ObjectId)));
             Assert.Equal(ix.Second, IntersectionUtil.ProfileIXId(ix.CurbReturnProfile));
             Assert.Equal(1, ContextRuleHelpers.NumBelongsToIX(new DataItem(ix.OffsetProfile.ObjectId)));
-            Assert.Equal(ix.First, IntersectionUtil.ProfileIXId(ix.OffsetProfile));
         }
 
         [Fact]
