@@ -211,6 +211,7 @@ namespace Autodesk.Civil.Windows.Tests
             ObjectId otherFrame = drawing.Add(new ViewFrame { GroupId = drawing.Add(new ViewFrameGroup()) });
             Assert.True(ContextRuleHelpers.IsInSameVFG(Drawing.Select(match, vfg, frame)));
             Assert.False(ContextRuleHelpers.IsInSameVFG(Drawing.Select(frame, otherFrame)));
+            Assert.True(ContextRuleHelpers.IsInSameVFG(new Selection()));
 
             ObjectId view = drawing.Add(new SectionView());
             ObjectId label = drawing.Add(new Label { FeatureId = view });

@@ -1038,9 +1038,9 @@ namespace Autodesk.Civil.Windows
                 }
             }
 
-            if (vfgCount < 2)
+            if (vfgCount < 2 && selection.Count > 0)
             {
-                // selection[0] throws on an empty selection. If the first item maps to Null, any
+                // An empty selection keeps the starting true. If the first item maps to Null, any
                 // item with a group makes the result false.
                 ObjectId vfgId0 = GetPlanProdVFGId(selection[0]);
                 foreach (var obj in selection)
