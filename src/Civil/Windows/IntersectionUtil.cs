@@ -269,13 +269,13 @@ namespace Autodesk.Civil.Windows
                         Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
                         if (int1 != null)
                         {
-                            IntersectionRoadCollection regions = int1.IntersectionRoads;
-                            foreach (IntersectionRoad reg in regions)
+                            IntersectionRoadCollection roads = int1.IntersectionRoads;
+                            foreach (IntersectionRoad road in roads)
                             {
                                 // Both the left and right offset ids are compared, so one
                                 // alignment can match on either side of a road.
-                                if ((alignId == reg.OffsetLeftAlignmentId)
-                                    || (alignId == reg.OffsetRightAlignmentId))
+                                if ((alignId == road.OffsetLeftAlignmentId)
+                                    || (alignId == road.OffsetRightAlignmentId))
                                 {
                                     numAssociatedIX++;
                                 }
@@ -316,11 +316,11 @@ namespace Autodesk.Civil.Windows
                         Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
                         if (int1 != null)
                         {
-                            IntersectionRoadCollection regions = int1.IntersectionRoads;
-                            foreach (IntersectionRoad reg in regions)
+                            IntersectionRoadCollection roads = int1.IntersectionRoads;
+                            foreach (IntersectionRoad road in roads)
                             {
-                                if ((alignId == reg.OffsetLeftAlignmentId)
-                                    || (alignId == reg.OffsetRightAlignmentId))
+                                if ((alignId == road.OffsetLeftAlignmentId)
+                                    || (alignId == road.OffsetRightAlignmentId))
                                 {
                                     // The loop does not stop on a match, so with several matching
                                     // intersections idIx ends up as the last one in the order
@@ -365,11 +365,11 @@ namespace Autodesk.Civil.Windows
                         Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
                         if (int1 != null)
                         {
-                            IntersectionRoadCollection regions = int1.IntersectionRoads;
-                            foreach (IntersectionRoad reg in regions)
+                            IntersectionRoadCollection roads = int1.IntersectionRoads;
+                            foreach (IntersectionRoad road in roads)
                             {
-                                if ((profId == reg.OffsetLeftProfileId)
-                                    || (profId == reg.OffsetRightProfileId))
+                                if ((profId == road.OffsetLeftProfileId)
+                                    || (profId == road.OffsetRightProfileId))
                                 {
                                     numAssociatedIX++;
                                 }
@@ -409,11 +409,11 @@ namespace Autodesk.Civil.Windows
                         Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
                         if (int1 != null)
                         {
-                            IntersectionRoadCollection regions = int1.IntersectionRoads;
-                            foreach (IntersectionRoad reg in regions)
+                            IntersectionRoadCollection roads = int1.IntersectionRoads;
+                            foreach (IntersectionRoad road in roads)
                             {
-                                if ((profId == reg.OffsetLeftProfileId)
-                                        || (profId == reg.OffsetRightProfileId))
+                                if ((profId == road.OffsetLeftProfileId)
+                                        || (profId == road.OffsetRightProfileId))
                                 {
                                     // Overwritten on every match, so the last matching
                                     // intersection is reported.
