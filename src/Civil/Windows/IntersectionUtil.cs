@@ -127,10 +127,10 @@ namespace Autodesk.Civil.Windows
                         {
                             // Ids that do not open as an Intersection are skipped rather than
                             // treated as an error.
-                            Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                            if (int1 != null)
+                            Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                            if (intersection != null)
                             {
-                                ObjectId idCorridor = int1.CorridorId;
+                                ObjectId idCorridor = intersection.CorridorId;
 
                                 // Only the first matching intersection matters for a yes/no
                                 // answer, so the loop stops at the first hit.
@@ -169,10 +169,10 @@ namespace Autodesk.Civil.Windows
                     // loop the intersection objects and determine if its the ix alignment passed in
                     foreach (ObjectId id in idsIX)
                     {
-                        Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                        if (int1 != null)
+                        Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                        if (intersection != null)
                         {
-                            IntersectionRegionCollection regions = int1.IntersectionRegions;
+                            IntersectionRegionCollection regions = intersection.IntersectionRegions;
                             foreach (IntersectionRegion reg in regions)
                             {
                                 // A match in any region of any intersection is enough; the inner
@@ -217,10 +217,10 @@ namespace Autodesk.Civil.Windows
                     // loop the intersection objects and determine if its the ix profile passed in
                     foreach (ObjectId id in idsIX)
                     {
-                        Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                        if (int1 != null)
+                        Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                        if (intersection != null)
                         {
-                            IntersectionRegionCollection regions = int1.IntersectionRegions;
+                            IntersectionRegionCollection regions = intersection.IntersectionRegions;
                             foreach (IntersectionRegion reg in regions)
                             {
                                 // The inner break leaves only the region loop; the flag check
@@ -266,10 +266,10 @@ namespace Autodesk.Civil.Windows
                     // loop the intersection objects and determine if its the ixoffset alignment passed in
                     foreach (ObjectId id in idsIX)
                     {
-                        Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                        if (int1 != null)
+                        Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                        if (intersection != null)
                         {
-                            IntersectionRoadCollection roads = int1.IntersectionRoads;
+                            IntersectionRoadCollection roads = intersection.IntersectionRoads;
                             foreach (IntersectionRoad road in roads)
                             {
                                 // Both the left and right offset ids are compared, so one
@@ -313,10 +313,10 @@ namespace Autodesk.Civil.Windows
                     // loop the intersection objects and determine if its the ixoffset alignment passed in
                     foreach (ObjectId id in idsIX)
                     {
-                        Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                        if (int1 != null)
+                        Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                        if (intersection != null)
                         {
-                            IntersectionRoadCollection roads = int1.IntersectionRoads;
+                            IntersectionRoadCollection roads = intersection.IntersectionRoads;
                             foreach (IntersectionRoad road in roads)
                             {
                                 if ((alignId == road.OffsetLeftAlignmentId)
@@ -362,10 +362,10 @@ namespace Autodesk.Civil.Windows
                     // determine if its the ixoffset profile passed in
                     foreach (ObjectId id in idsIX)
                     {
-                        Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                        if (int1 != null)
+                        Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                        if (intersection != null)
                         {
-                            IntersectionRoadCollection roads = int1.IntersectionRoads;
+                            IntersectionRoadCollection roads = intersection.IntersectionRoads;
                             foreach (IntersectionRoad road in roads)
                             {
                                 if ((profId == road.OffsetLeftProfileId)
@@ -406,10 +406,10 @@ namespace Autodesk.Civil.Windows
                     // loop the intersection objects and determine if its the ixoffset profile passed in
                     foreach (ObjectId id in idsIX)
                     {
-                        Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                        if (int1 != null)
+                        Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                        if (intersection != null)
                         {
-                            IntersectionRoadCollection roads = int1.IntersectionRoads;
+                            IntersectionRoadCollection roads = intersection.IntersectionRoads;
                             foreach (IntersectionRoad road in roads)
                             {
                                 if ((profId == road.OffsetLeftProfileId)
@@ -453,10 +453,10 @@ namespace Autodesk.Civil.Windows
                     // loop the intersection objects and determine if its the ix alignment passed in
                     foreach (ObjectId id in idsIX)
                     {
-                        Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                        if (int1 != null)
+                        Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                        if (intersection != null)
                         {
-                            IntersectionRegionCollection regions = int1.IntersectionRegions;
+                            IntersectionRegionCollection regions = intersection.IntersectionRegions;
                             foreach (IntersectionRegion reg in regions)
                             {
                                 if (reg.CurbReturnAlignmentId == alignId)
@@ -531,10 +531,10 @@ namespace Autodesk.Civil.Windows
                     // loop the intersection objects and determine if its the ix prof passed in
                     foreach (ObjectId id in idsIX)
                     {
-                        Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                        if (int1 != null)
+                        Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                        if (intersection != null)
                         {
-                            IntersectionRegionCollection regions = int1.IntersectionRegions;
+                            IntersectionRegionCollection regions = intersection.IntersectionRegions;
                             foreach (IntersectionRegion reg in regions)
                             {
                                 if (reg.CurbReturnProfileId == profId)
@@ -605,19 +605,19 @@ namespace Autodesk.Civil.Windows
                     // loop the intersection objects and determine if its the ix alignment passed in
                     foreach (ObjectId id in idsIX)
                     {
-                        Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                        if (int1 != null)
+                        Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                        if (intersection != null)
                         {
-                            ObjectId idCorr = int1.CorridorId;
+                            ObjectId idCorr = intersection.CorridorId;
 
                             // If idCorridor is ObjectId.Null, this can match an intersection that
                             // has no corridor, since no null check is made here, unlike the
                             // corridor count.
                             if (idCorr == idCorridor)
                             {
-                                // int1.ObjectId is the same value as the loop id; either
+                                // intersection.ObjectId is the same value as the loop id; either
                                 // identifies the intersection.
-                                idOut = int1.ObjectId;
+                                idOut = intersection.ObjectId;
                                 break;
                             }
                         }
@@ -649,10 +649,10 @@ namespace Autodesk.Civil.Windows
                         // loop the intersection objects and determine if its the ix offset alignment passed in
                         foreach (ObjectId id in idsIX)
                         {
-                            Intersection int1 = tr.GetObject(id, OpenMode.ForRead) as Intersection;
-                            if (int1 != null)
+                            Intersection intersection = tr.GetObject(id, OpenMode.ForRead) as Intersection;
+                            if (intersection != null)
                             {
-                                ObjectId idCorridor = int1.CorridorId;
+                                ObjectId idCorridor = intersection.CorridorId;
 
                                 // Intersections without a corridor are skipped before the id
                                 // comparison.
