@@ -230,16 +230,16 @@ namespace Autodesk.Civil.Windows
                 ObjectId objId = ((IDataItem)obj).ObjectId;
                 if (!objId.IsNull)
                 {
-                    bool bDerivedFromAny = false;
+                    bool bMatchesAny = false;
                     foreach (System.Type type in types)
                     {
                         if (objId.ObjectClass == RXObject.GetClass(type))
                         {
-                            bDerivedFromAny = true;
+                            bMatchesAny = true;
                             break;
                         }
                     }
-                    if (!bDerivedFromAny)
+                    if (!bMatchesAny)
                     {
                         bResult = false;
                         break;
@@ -321,16 +321,16 @@ namespace Autodesk.Civil.Windows
                             if (null != dbo)
                             {
                                 objType = dbo.GetType();
-                                bool bDerivedFromAny = false;
+                                bool bMatchesAny = false;
                                 foreach (System.Type type in types)
                                 {
                                     if (objType == type)
                                     {
-                                        bDerivedFromAny = true;
+                                        bMatchesAny = true;
                                         break;
                                     }
                                 }
-                                if (!bDerivedFromAny)
+                                if (!bMatchesAny)
                                 {
                                     bResult = false;
                                     break;
