@@ -808,9 +808,7 @@ namespace Autodesk.Civil.Windows
 
         public static bool IsSameSectionType(Autodesk.AutoCAD.Windows.Data.Selection selection)
         {
-            bool bResult = !HasMoreThanOneTypes(selection);
-
-            return bResult;
+            return !HasMoreThanOneTypes(selection);
         }
 
         /// <summary>
